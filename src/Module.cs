@@ -391,7 +391,7 @@ internal partial class Module
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.ah* UnknownPtrCopyConstruct(ATL.ah* _This, ATL.ah* lp)
 	{
-		UnknownPtrConstruct((ATL.ai*)_This, *(int*)lp);
+		UnknownPtrConstruct((ATL.ai*)_This, (IUnknown*)*(int*)lp);
 		return _This;
 	}
 
@@ -632,7 +632,7 @@ internal partial class Module
 	public static unsafe ATL.be* WideToAnsiConstruct(ATL.be* _This, ushort* psz)
 	{
 		*(int*)_This = (int)((nint)_This + 4);
-		WideToAnsiInit(_This, psz, adu());
+		WideToAnsiInit(_This, psz, GetConversionCodePage());
 		return _This;
 	}
 
@@ -1223,9 +1223,6 @@ internal partial class Module
 
 	public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
 	{
-		// Windows Forms needs a single-threaded apartment, and it must be set before the form
-		// creates any COM objects.
-		System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
 		System.Windows.Forms.Application.Run(new WFA.Form1());
 		int result = 0;
 		return result;
