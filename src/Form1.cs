@@ -233,7 +233,7 @@ namespace WFA
 			text.AppendLine("Haplotype        Model       Statistic  df     p-value");
 			foreach (uint row in order)
 				text.AppendLine(Haplotype(table, (int)row / 3, count).PadRight(16) + " " + modelNames[row % 3 + 1].PadRight(10)
-					+ string.Format(CultureInfo.InvariantCulture, "{0,11:F4}{1,4}{2,12:E3}", statistic[row], df[row], p[row])
+					+ string.Format(CultureInfo.InvariantCulture, "{0,11:F4}{1,4}{2,12:0.000E+00}", statistic[row], df[row], p[row])
 					+ (statistic[row] >= critical[df[row]] ? " *" : ""));
 
 			Module.delete(f1);

@@ -30,11 +30,13 @@ internal static unsafe class Native
 				return (void*)free.Pop();
 			if (arenaTop == null)
 			{
-				const long start = 0x10000000, length = 0x60000000;
-				arenaTop = (byte*)libc_mmap((IntPtr)start, (UIntPtr)length, 3, 0x4022, -1, IntPtr.Zero);
-				arenaEnd = arenaTop + length;
-				if ((long)arenaTop == -1 || (long)arenaEnd > 0x80000000L)
+				// 640 MB from 256 MB up, below where Mono keeps its own low mappings.
+				const long length = 0x28000000;
+				byte* start = (byte*)libc_mmap((IntPtr)0x10000000, (UIntPtr)length, 3, 0x4022, -1, IntPtr.Zero);
+				if ((long)start == -1 || (long)start + length > 0x80000000L)
 					throw new OutOfMemoryException("no memory below 2 GB");
+				arenaTop = start;
+				arenaEnd = start + length;
 			}
 			if (arenaTop + 8 + size > arenaEnd)
 				throw new OutOfMemoryException();
