@@ -97,6 +97,7 @@ internal partial class Module
 		}
 		fclose(file);
 		free(buf);
+		// A file with no subject stops at the line that should hold the first.
 		if (error == 0 && status.Count == 0)
 			error = line + 1;
 		if (error != 0)

@@ -66,9 +66,9 @@ namespace WFA
 			//
 			// seedTextBox
 			//
-			this.seedTextBox.Location = new System.Drawing.Point(100, 387);
+			this.seedTextBox.Location = new System.Drawing.Point(117, 387);
 			this.seedTextBox.Name = "seedTextBox";
-			this.seedTextBox.Size = new System.Drawing.Size(72, 20);
+			this.seedTextBox.Size = new System.Drawing.Size(55, 20);
 			this.seedTextBox.Text = "0";
 			//
 			// levelLabel
@@ -80,9 +80,9 @@ namespace WFA
 			//
 			// levelTextBox
 			//
-			this.levelTextBox.Location = new System.Drawing.Point(100, 417);
+			this.levelTextBox.Location = new System.Drawing.Point(117, 417);
 			this.levelTextBox.Name = "levelTextBox";
-			this.levelTextBox.Size = new System.Drawing.Size(72, 20);
+			this.levelTextBox.Size = new System.Drawing.Size(55, 20);
 			this.levelTextBox.Text = "0.05";
 			//
 			// runButton

@@ -26,8 +26,8 @@ internal static unsafe class Native
 		uint size = (p0 + 15u) & ~15u;
 		lock (freeBlocks)
 		{
-			if (freeBlocks.TryGetValue(size, out var free) && free.Count > 0)
-				return (void*)free.Pop();
+			if (freeBlocks.TryGetValue(size, out var blocks) && blocks.Count > 0)
+				return (void*)blocks.Pop();
 			if (arenaTop == null)
 			{
 				// 640 MB from 256 MB up, below where Mono keeps its own low mappings.
@@ -54,9 +54,9 @@ internal static unsafe class Native
 		uint size = *(uint*)((byte*)p0 - 8);
 		lock (freeBlocks)
 		{
-			if (!freeBlocks.TryGetValue(size, out var free))
-				freeBlocks[size] = free = new Stack<IntPtr>();
-			free.Push((IntPtr)p0);
+			if (!freeBlocks.TryGetValue(size, out var blocks))
+				freeBlocks[size] = blocks = new Stack<IntPtr>();
+			blocks.Push((IntPtr)p0);
 		}
 	}
 
