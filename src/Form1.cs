@@ -150,9 +150,11 @@ namespace WFA
 				return;
 			}
 			genotype_data* data = Module.uj;
+			lociList.BeginUpdate();
 			lociList.Items.Clear();
 			for (int k = 0; k < data->loci; k++)
 				lociList.Items.Add(new string((sbyte*)*((int*)data->locus_name + k)), true);
+			lociList.EndUpdate();
 			fileLabel.Text = System.IO.Path.GetFileName(path) + ": " + data->subjects + " subjects, " + data->loci + " loci";
 			outputTextBox.Clear();
 		}
