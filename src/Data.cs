@@ -56,7 +56,7 @@ internal partial class Module
 			CreateInputFile();
 		var status = new List<int>();
 		var genotypes = new List<int>();
-		var kept = new List<int>();
+		var names = new List<int>();
 		var ids = new List<int>();
 		sbyte* buf = (sbyte*)malloc(size);
 		int line = 0, columns = 0, error = 0;
@@ -88,7 +88,7 @@ internal partial class Module
 					(i == 1 ? status : genotypes).Add(text[0] - '0');
 				}
 				if (keep)
-					(columns == 0 ? kept : ids).Add((int)text);
+					(columns == 0 ? names : ids).Add((int)text);
 				else
 					OperatorDelete(text);
 			}
@@ -102,7 +102,7 @@ internal partial class Module
 			error = line + 1;
 		if (error != 0)
 		{
-			foreach (int text in kept)
+			foreach (int text in names)
 				OperatorDelete((void*)text);
 			foreach (int text in ids)
 				OperatorDelete((void*)text);
@@ -113,7 +113,7 @@ internal partial class Module
 		uj->loci = columns - 2;
 		uj->status = (int)ToBlock(status);
 		uj->genotype = (int)ToBlock(genotypes);
-		uj->locus_name = (int)ToBlock(kept);
+		uj->locus_name = (int)ToBlock(names);
 		uj->id = (int)ToBlock(ids);
 		return 0;
 	}
