@@ -130,8 +130,8 @@ internal partial class Module
 		table->subjects = data->subjects;
 		table->status = data->status;
 		int* combi = (int*)@new((uint)(data->subjects * 4));
-		uint* common = stackalloc uint[data->subjects];
-		uint* het = stackalloc uint[data->subjects];
+		uint[] common = new uint[data->subjects];
+		uint[] het = new uint[data->subjects];
 		for (int s = 0; s < data->subjects; s++)
 		{
 			int heterozygous = 0;
