@@ -248,7 +248,7 @@ internal partial class Module
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe std.d* EmptyTypeCopyConstruct(std.d* _This, std.d* __unnamed000)
+	public static unsafe std.EmptyType* EmptyTypeCopyConstruct(std.EmptyType* _This, std.EmptyType* __unnamed000)
 	{
 		return _This;
 	}
@@ -256,7 +256,7 @@ internal partial class Module
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe std._DebugHeapString* DebugHeapStringCopyConstruct(std._DebugHeapString* _This, std._DebugHeapString* _Right)
 	{
-		afq((std.bk*)_This, (std.bk*)_Right);
+		afq((std.DebugString*)_This, (std.DebugString*)_Right);
 		return _This;
 	}
 
@@ -382,22 +382,22 @@ internal partial class Module
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.af* InterfacePtrCopyConstruct(ATL.af* _This, ATL.af* lp)
+	public static unsafe ATL.InterfacePtr* InterfacePtrCopyConstruct(ATL.InterfacePtr* _This, ATL.InterfacePtr* lp)
 	{
-		afv((ATL.bq*)_This, *(int*)lp);
+		afv((ATL.InterfacePtrBase*)_This, *(int*)lp);
 		return _This;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.ah* UnknownPtrCopyConstruct(ATL.ah* _This, ATL.ah* lp)
+	public static unsafe ATL.UnknownQIPtr* UnknownPtrCopyConstruct(ATL.UnknownQIPtr* _This, ATL.UnknownQIPtr* lp)
 	{
-		UnknownPtrConstruct((ATL.ai*)_This, (IUnknown*)*(int*)lp);
+		UnknownPtrConstruct((ATL.UnknownPtr*)_This, (IUnknown*)*(int*)lp);
 		return _This;
 	}
 
-	public static unsafe void UnknownPtrDestruct(ATL.ai* _This)
+	public static unsafe void UnknownPtrDestruct(ATL.UnknownPtr* _This)
 	{
-		afy((ATL.br*)_This);
+		afy((ATL.UnknownPtrBase*)_This);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -465,13 +465,13 @@ internal partial class Module
 	public static unsafe ATL._ATL_WIN_MODULE70* WinModuleConstruct(ATL._ATL_WIN_MODULE70* _This)
 	{
 		CriticalSectionConstruct((ATL.CComCriticalSection*)((nint)_This + 4));
-		SimpleArrayConstruct((ATL.bt*)((nint)_This + 32));
+		SimpleArrayConstruct((ATL.CSimpleArray*)((nint)_This + 32));
 		return _This;
 	}
 
 	public static unsafe void WinModuleDestruct(ATL._ATL_WIN_MODULE70* _This)
 	{
-		SimpleArrayDestruct((ATL.bt*)((nint)_This + 32));
+		SimpleArrayDestruct((ATL.CSimpleArray*)((nint)_This + 32));
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -507,9 +507,9 @@ internal partial class Module
 		{
 			// Every registered window class is unregistered before the list is cleared. Zeroing
 			// the first field afterwards marks the module as terminated.
-			for (int i = 0; i < SimpleArrayGetSize((ATL.bt*)((nint)pWinModule + 32)); i++)
-				UnregisterClassA(*agh((ATL.bt*)((nint)pWinModule + 32), i), hInst);
-			SimpleArrayRemoveAll((ATL.bt*)((nint)pWinModule + 32));
+			for (int i = 0; i < SimpleArrayGetSize((ATL.CSimpleArray*)((nint)pWinModule + 32)); i++)
+				UnregisterClassA(*agh((ATL.CSimpleArray*)((nint)pWinModule + 32), i), hInst);
+			SimpleArrayRemoveAll((ATL.CSimpleArray*)((nint)pWinModule + 32));
 			CriticalSectionTerm((ATL.CComCriticalSection*)((nint)pWinModule + 4));
 			*(int*)pWinModule = 0;
 			result = 0;
@@ -539,39 +539,39 @@ internal partial class Module
 		InterlockedExchangePointer(ppThunk, target);
 	}
 
-	public static unsafe uint StringSize(std.g* _This)
+	public static unsafe uint StringSize(std.String* _This)
 	{
 		int size = *(int*)((nint)_This + 20);
 		return (uint)size;
 	}
 
-	public static unsafe void DebugStringDestruct(std.bk* _This)
+	public static unsafe void DebugStringDestruct(std.DebugString* _This)
 	{
 		DebugStringTidy(_This, true, 0u);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.z* SafeAllocaConstruct(ATL._ATL_SAFE_ALLOCA_IMPL.z* _This)
+	public static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* SafeAllocaConstruct(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* _This)
 	{
 		*(int*)_This = 0;
 		return _This;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.ai* UnknownPtrConstruct(ATL.ai* _This, IUnknown* lp)
+	public static unsafe ATL.UnknownPtr* UnknownPtrConstruct(ATL.UnknownPtr* _This, IUnknown* lp)
 	{
-		agv((ATL.br*)_This, lp);
+		agv((ATL.UnknownPtrBase*)_This, lp);
 		return _This;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.aj* TempBufferConstruct(ATL.aj* _This)
+	public static unsafe ATL.CTempBuffer* TempBufferConstruct(ATL.CTempBuffer* _This)
 	{
 		*(int*)_This = 0;
 		return _This;
 	}
 
-	public static unsafe void TempBufferDestruct(ATL.aj* _This)
+	public static unsafe void TempBufferDestruct(ATL.CTempBuffer* _This)
 	{
 		// The buffer is heap-owned whenever its pointer is not the inline address at +4. After
 		// construction it is 0, which takes this branch, and freeing null does nothing.
@@ -579,20 +579,20 @@ internal partial class Module
 			TempBufferFreeHeap(_This);
 	}
 
-	public static unsafe sbyte* TempBufferPointer(ATL.aj* _This)
+	public static unsafe sbyte* TempBufferPointer(ATL.CTempBuffer* _This)
 	{
 		int buffer = *(int*)_This;
 		return (sbyte*)buffer;
 	}
 
-	public static unsafe sbyte* TempBufferAllocate(ATL.aj* _This, uint nElements)
+	public static unsafe sbyte* TempBufferAllocate(ATL.CTempBuffer* _This, uint nElements)
 	{
 		sbyte* buffer = agw(_This, nElements);
 		return buffer;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.bt* SimpleArrayConstruct(ATL.bt* _This)
+	public static unsafe ATL.CSimpleArray* SimpleArrayConstruct(ATL.CSimpleArray* _This)
 	{
 		*(int*)_This = 0;
 		*(int*)((nint)_This + 4) = 0;
@@ -600,18 +600,18 @@ internal partial class Module
 		return _This;
 	}
 
-	public static unsafe void SimpleArrayDestruct(ATL.bt* _This)
+	public static unsafe void SimpleArrayDestruct(ATL.CSimpleArray* _This)
 	{
 		SimpleArrayRemoveAll(_This);
 	}
 
-	public static unsafe int SimpleArrayGetSize(ATL.bt* _This)
+	public static unsafe int SimpleArrayGetSize(ATL.CSimpleArray* _This)
 	{
 		int size = *(int*)((nint)_This + 4);
 		return size;
 	}
 
-	public static unsafe void SimpleArrayRemoveAll(ATL.bt* _This)
+	public static unsafe void SimpleArrayRemoveAll(ATL.CSimpleArray* _This)
 	{
 		// The pointer, size and allocated count are all reset, so the array can be reused or
 		// destroyed again.
@@ -629,33 +629,33 @@ internal partial class Module
 	/// destructor frees only when the pointer has moved off that address.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe ATL.be* WideToAnsiConstruct(ATL.be* _This, ushort* psz)
+	public static unsafe ATL.CW2AEX* WideToAnsiConstruct(ATL.CW2AEX* _This, ushort* psz)
 	{
 		*(int*)_This = (int)((nint)_This + 4);
 		WideToAnsiInit(_This, psz, GetConversionCodePage());
 		return _This;
 	}
 
-	public static unsafe void WideToAnsiDestruct(ATL.be* _This)
+	public static unsafe void WideToAnsiDestruct(ATL.CW2AEX* _This)
 	{
 		if (*(int*)_This != (int)((nint)_This + 4))
 			free((void*)*(int*)_This);
 	}
 
-	public static unsafe sbyte* WideToAnsiPointer(ATL.be* _This)
+	public static unsafe sbyte* WideToAnsiPointer(ATL.CW2AEX* _This)
 	{
 		int buffer = *(int*)_This;
 		return (sbyte*)buffer;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe std.bj* DebugAllocatorCopyConstruct(std.bj* _This, std.bj* _Right)
+	public static unsafe std.DebugAllocator* DebugAllocatorCopyConstruct(std.DebugAllocator* _This, std.DebugAllocator* _Right)
 	{
-		AllocatorCopyConstruct((std.bi*)_This, (std.bi*)_Right);
+		AllocatorCopyConstruct((std.Allocator*)_This, (std.Allocator*)_Right);
 		return _This;
 	}
 
-	public static unsafe std.g* StringAssign(std.g* _This, std.g* _Right, uint _Roff, uint _Count)
+	public static unsafe std.String* StringAssign(std.String* _This, std.String* _Right, uint _Roff, uint _Count)
 	{
 		// An offset past the end throws, while an offset equal to the size is allowed and yields
 		// an empty result. The count is clamped to what remains after _Roff.
@@ -677,11 +677,11 @@ internal partial class Module
 			CharCopy(StringPointer(_This), StringCStr(_Right) + (int)_Roff, count);
 			ahb(_This, count);
 		}
-		std.g* result = _This;
+		std.String* result = _This;
 		return result;
 	}
 
-	public static unsafe void StringTidy(std.g* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
+	public static unsafe void StringTidy(std.String* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		if (!_Built)
 			{}
@@ -694,13 +694,13 @@ internal partial class Module
 				CharCopy((sbyte*)((nint)_This + 4), heapBuffer, _Newsize);
 			// The heap block was sized capacity + 1 to include the terminator, and it is released
 			// with that same size.
-			AllocatorDeallocate((std.bi*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
+			AllocatorDeallocate((std.Allocator*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
 		}
 		*(int*)((nint)_This + 24) = 15;
 		ahb(_This, _Newsize);
 	}
 
-	public static unsafe sbyte* StringCStr(std.g* _This)
+	public static unsafe sbyte* StringCStr(std.String* _This)
 	{
 		nint buffer;
 		// Size lives at +20 and capacity at +24. A capacity of 16 or more means +4 holds a heap
@@ -713,14 +713,14 @@ internal partial class Module
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe std.cb* StringValConstruct(std.cb* _This, std.bi* _Al)
+	public static unsafe std.StringVal* StringValConstruct(std.StringVal* _This, std.Allocator* _Al)
 	{
-		AllocatorCopyConstruct((std.bi*)_This, _Al);
+		AllocatorCopyConstruct((std.Allocator*)_This, _Al);
 		return _This;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe std.bi* AllocatorCopyConstruct(std.bi* _This, std.bi* __unnamed000)
+	public static unsafe std.Allocator* AllocatorCopyConstruct(std.Allocator* _This, std.Allocator* __unnamed000)
 	{
 		return _This;
 	}
@@ -729,7 +729,7 @@ internal partial class Module
 	/// The layout and rules are the same as in StringAssign, but the heap block is released through
 	/// DebugHeapDelete.
 	/// </summary>
-	public static unsafe std.bk* DebugStringAssign(std.bk* _This, std.bk* _Right, uint _Roff, uint _Count)
+	public static unsafe std.DebugString* DebugStringAssign(std.DebugString* _This, std.DebugString* _Right, uint _Roff, uint _Count)
 	{
 		if (DebugStringSize(_Right) < _Roff)
 			ThrowOutOfRange((std._String_base*)_This);
@@ -746,11 +746,11 @@ internal partial class Module
 			CharCopy(DebugStringPointer(_This), DebugStringCStr(_Right) + (int)_Roff, count);
 			ahg(_This, count);
 		}
-		std.bk* result = _This;
+		std.DebugString* result = _This;
 		return result;
 	}
 
-	public static unsafe void DebugStringTidy(std.bk* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
+	public static unsafe void DebugStringTidy(std.DebugString* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		if (!_Built)
 			{}
@@ -759,13 +759,13 @@ internal partial class Module
 			sbyte* heapBuffer = (sbyte*)*(int*)((nint)_This + 4);
 			if (0u < _Newsize)
 				CharCopy((sbyte*)((nint)_This + 4), heapBuffer, _Newsize);
-			DebugAllocatorDeallocate((std.bj*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
+			DebugAllocatorDeallocate((std.DebugAllocator*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
 		}
 		*(int*)((nint)_This + 24) = 15;
 		ahg(_This, _Newsize);
 	}
 
-	public static unsafe sbyte* DebugStringCStr(std.bk* _This)
+	public static unsafe sbyte* DebugStringCStr(std.DebugString* _This)
 	{
 		nint buffer;
 		if (16u <= (uint)(*(int*)((nint)_This + 24)))
@@ -776,18 +776,18 @@ internal partial class Module
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public static unsafe std.cc* DebugStringValConstruct(std.cc* _This, std.bj* _Al)
+	public static unsafe std.DebugStringVal* DebugStringValConstruct(std.DebugStringVal* _This, std.DebugAllocator* _Al)
 	{
-		DebugAllocatorCopyConstruct((std.bj*)_This, _Al);
+		DebugAllocatorCopyConstruct((std.DebugAllocator*)_This, _Al);
 		return _This;
 	}
 
-	public static unsafe void TempBufferFreeHeap(ATL.aj* _This)
+	public static unsafe void TempBufferFreeHeap(ATL.CTempBuffer* _This)
 	{
 		CrtFree((void*)*(int*)_This);
 	}
 
-	public static unsafe void WideToAnsiInit(ATL.be* _This, ushort* psz, uint nCodePage)
+	public static unsafe void WideToAnsiInit(ATL.CW2AEX* _This, ushort* psz, uint nCodePage)
 	{
 		// A null input leaves a null pointer, and the destructor then calls free on null, which
 		// does nothing.
@@ -812,13 +812,13 @@ internal partial class Module
 		}
 	}
 
-	public static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.z.CAtlSafeAllocBufferNode* _This)
+	public static unsafe void* SafeAllocNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode* _This)
 	{
 		nint data = (nint)_This + 8;
 		return (void*)data;
 	}
 
-	public static unsafe std.g* StringErase(std.g* _This, uint _Off, uint _Count)
+	public static unsafe std.String* StringErase(std.String* _This, uint _Off, uint _Count)
 	{
 		if ((uint)(*(int*)((nint)_This + 20)) < _Off)
 			ThrowOutOfRange((std._String_base*)_This);
@@ -833,12 +833,12 @@ internal partial class Module
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
 			ahb(_This, newSize);
 		}
-		std.g* result = _This;
+		std.String* result = _This;
 		return result;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	public static unsafe bool StringGrow(std.g* _This, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Trim)
+	public static unsafe bool StringGrow(std.String* _This, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Trim)
 	{
 		if (StringMaxSize(_This) < _Newsize)
 			ThrowLengthError((std._String_base*)_This);
@@ -862,7 +862,7 @@ internal partial class Module
 		return grown != 0;
 	}
 
-	public static unsafe sbyte* StringPointer(std.g* _This)
+	public static unsafe sbyte* StringPointer(std.String* _This)
 	{
 		nint buffer;
 		if (16u <= (uint)(*(int*)((nint)_This + 24)))
@@ -872,12 +872,12 @@ internal partial class Module
 		return (sbyte*)buffer;
 	}
 
-	public static unsafe void AllocatorDeallocate(std.bi* _This, sbyte* _Ptr, uint __unnamed001)
+	public static unsafe void AllocatorDeallocate(std.Allocator* _This, sbyte* _Ptr, uint __unnamed001)
 	{
 		delete((void*)_Ptr);
 	}
 
-	public static unsafe std.bk* DebugStringErase(std.bk* _This, uint _Off, uint _Count)
+	public static unsafe std.DebugString* DebugStringErase(std.DebugString* _This, uint _Off, uint _Count)
 	{
 		if ((uint)(*(int*)((nint)_This + 20)) < _Off)
 			ThrowOutOfRange((std._String_base*)_This);
@@ -889,18 +889,18 @@ internal partial class Module
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
 			ahg(_This, newSize);
 		}
-		std.bk* result = _This;
+		std.DebugString* result = _This;
 		return result;
 	}
 
-	public static unsafe uint DebugStringSize(std.bk* _This)
+	public static unsafe uint DebugStringSize(std.DebugString* _This)
 	{
 		int size = *(int*)((nint)_This + 20);
 		return (uint)size;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	public static unsafe bool DebugStringGrow(std.bk* _This, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Trim)
+	public static unsafe bool DebugStringGrow(std.DebugString* _This, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Trim)
 	{
 		if (DebugStringMaxSize(_This) < _Newsize)
 			ThrowLengthError((std._String_base*)_This);
@@ -921,7 +921,7 @@ internal partial class Module
 		return grown != 0;
 	}
 
-	public static unsafe sbyte* DebugStringPointer(std.bk* _This)
+	public static unsafe sbyte* DebugStringPointer(std.DebugString* _This)
 	{
 		nint buffer;
 		if (16u <= (uint)(*(int*)((nint)_This + 24)))
@@ -931,12 +931,12 @@ internal partial class Module
 		return (sbyte*)buffer;
 	}
 
-	public static unsafe void DebugAllocatorDeallocate(std.bj* _This, sbyte* _Ptr, uint __unnamed001)
+	public static unsafe void DebugAllocatorDeallocate(std.DebugAllocator* _This, sbyte* _Ptr, uint __unnamed001)
 	{
 		DebugHeapDelete((void*)_Ptr);
 	}
 
-	public static unsafe void TempBufferAllocateHeap(ATL.aj* _This, uint nBytes)
+	public static unsafe void TempBufferAllocateHeap(ATL.CTempBuffer* _This, uint nBytes)
 	{
 		sbyte* buffer = (sbyte*)CrtAllocate(nBytes);
 		if (buffer == null)
@@ -944,9 +944,9 @@ internal partial class Module
 		*(int*)_This = (int)buffer;
 	}
 
-	public static unsafe uint StringMaxSize(std.g* _This)
+	public static unsafe uint StringMaxSize(std.String* _This)
 	{
-		uint allocatorMax = AllocatorMaxSize((std.bi*)_This);
+		uint allocatorMax = AllocatorMaxSize((std.Allocator*)_This);
 		int maxSize;
 		// One slot is held back for the terminator. The allocator maximum of 4294967295 gives
 		// 4294967294 through the int wraparound.
@@ -957,9 +957,9 @@ internal partial class Module
 		return (uint)maxSize;
 	}
 
-	public static unsafe uint DebugStringMaxSize(std.bk* _This)
+	public static unsafe uint DebugStringMaxSize(std.DebugString* _This)
 	{
-		uint allocatorMax = AllocatorMaxSize((std.bi*)_This);
+		uint allocatorMax = AllocatorMaxSize((std.Allocator*)_This);
 		int maxSize;
 		if (allocatorMax <= 1u)
 			maxSize = 1;
@@ -968,13 +968,13 @@ internal partial class Module
 		return (uint)maxSize;
 	}
 
-	public static unsafe sbyte* AllocatorAllocate(std.bi* _This, uint _Count)
+	public static unsafe sbyte* AllocatorAllocate(std.Allocator* _This, uint _Count)
 	{
 		sbyte* buffer = AllocateChars(_Count, (sbyte*)0);
 		return buffer;
 	}
 
-	public static unsafe uint AllocatorMaxSize(std.bi* _This)
+	public static unsafe uint AllocatorMaxSize(std.Allocator* _This)
 	{
 		uint count = uint.MaxValue;
 		uint maxSize;

@@ -12,13 +12,13 @@ internal partial class Module
 	public static uint lx = uint.MaxValue;
 
 	// _Eos: the size at +20 becomes n and a terminator goes at position n.
-	public static unsafe void ahb(std.g* _This, uint n)
+	public static unsafe void ahb(std.String* _This, uint n)
 	{
 		*(int*)((nint)_This + 20) = (int)n;
 		*(StringPointer(_This) + n) = 0;
 	}
 
-	public static unsafe void ahg(std.bk* _This, uint n)
+	public static unsafe void ahg(std.DebugString* _This, uint n)
 	{
 		*(int*)((nint)_This + 20) = (int)n;
 		*(DebugStringPointer(_This) + n) = 0;
@@ -26,10 +26,10 @@ internal partial class Module
 
 	// _Copy: a heap buffer of at least _Newsize characters and the terminator replaces the current
 	// one, keeping its first _Oldlen characters.
-	public static unsafe void ahl(std.g* _This, uint _Newsize, uint _Oldlen)
+	public static unsafe void ahl(std.String* _This, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
-		sbyte* buffer = AllocatorAllocate((std.bi*)_This, capacity + 1u);
+		sbyte* buffer = AllocatorAllocate((std.Allocator*)_This, capacity + 1u);
 		CharCopy(buffer, StringPointer(_This), _Oldlen);
 		StringTidy(_This, true, 0u);
 		*(int*)((nint)_This + 4) = (int)buffer;
@@ -37,7 +37,7 @@ internal partial class Module
 		ahb(_This, _Oldlen);
 	}
 
-	public static unsafe void ahn(std.bk* _This, uint _Newsize, uint _Oldlen)
+	public static unsafe void ahn(std.DebugString* _This, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
 		sbyte* buffer = (sbyte*)malloc(capacity + 1u);
@@ -49,7 +49,7 @@ internal partial class Module
 	}
 
 	// Copy construction: start empty, then assign all of _Right.
-	public static unsafe void afq(std.bk* _This, std.bk* _Right)
+	public static unsafe void afq(std.DebugString* _This, std.DebugString* _Right)
 	{
 		DebugStringTidy(_This, false, 0u);
 		DebugStringAssign(_This, _Right, 0u, lx);
@@ -90,20 +90,20 @@ internal partial class Module
 		*(int*)_This = (int)hKey;
 	}
 
-	public static unsafe void afv(ATL.bq* _This, int lp)
+	public static unsafe void afv(ATL.InterfacePtrBase* _This, int lp)
 	{
 		*(int*)_This = lp;
 		if (lp != 0)
 			((delegate* unmanaged[Stdcall]<int, uint>)*(int*)((nint)(*(int*)lp) + 4))(lp);
 	}
 
-	public static unsafe void agv(ATL.br* _This, IUnknown* lp)
+	public static unsafe void agv(ATL.UnknownPtrBase* _This, IUnknown* lp)
 	{
-		afv((ATL.bq*)_This, (int)lp);
+		afv((ATL.InterfacePtrBase*)_This, (int)lp);
 	}
 
 	// Release, the third entry of the interface's vtable.
-	public static unsafe void afy(ATL.br* _This)
+	public static unsafe void afy(ATL.UnknownPtrBase* _This)
 	{
 		int p = *(int*)_This;
 		if (p != 0)
@@ -111,13 +111,13 @@ internal partial class Module
 	}
 
 	// The address of element i of the pointer array whose data is at +0.
-	public static unsafe sbyte** agh(ATL.bt* _This, int i)
+	public static unsafe sbyte** agh(ATL.CSimpleArray* _This, int i)
 	{
 		return (sbyte**)*(int*)_This + i;
 	}
 
 	// Up to 128 bytes use the inline buffer at +4; more go to the heap.
-	public static unsafe sbyte* agw(ATL.aj* _This, uint nElements)
+	public static unsafe sbyte* agw(ATL.CTempBuffer* _This, uint nElements)
 	{
 		if (nElements <= 128u)
 			*(int*)_This = (int)((nint)_This + 4);

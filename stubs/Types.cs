@@ -4,26 +4,26 @@ using System.Runtime.InteropServices;
 
 namespace std
 {
-	[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct g { }
-	[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct bk { }
+	[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct String { }
+	[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct DebugString { }
 	[StructLayout(LayoutKind.Sequential, Size = 28)] internal struct _DebugHeapString { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct locale { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Timevec { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Lockit { }
-	internal struct d { }
-	internal struct bi { }
-	internal struct bj { }
-	internal struct cb { }
-	internal struct cc { }
+	internal struct EmptyType { }
+	internal struct Allocator { }
+	internal struct DebugAllocator { }
+	internal struct StringVal { }
+	internal struct DebugStringVal { }
 	internal struct _String_base { }
 	internal struct _DebugHeapTag_t { }
 }
 
 namespace ATL
 {
-	[StructLayout(LayoutKind.Sequential, Size = 132)] internal struct be { }
-	[StructLayout(LayoutKind.Sequential, Size = 132)] internal struct aj { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct bt { }
+	[StructLayout(LayoutKind.Sequential, Size = 132)] internal struct CW2AEX { }
+	[StructLayout(LayoutKind.Sequential, Size = 132)] internal struct CTempBuffer { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CSimpleArray { }
 	[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct _ATL_WIN_MODULE70 { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CComCriticalSection { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CComVariant { }
@@ -35,16 +35,16 @@ namespace ATL
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CComBSTR { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CAtlException { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CTraceCategory { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct af { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ah { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ai { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bq { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct br { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct InterfacePtr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct UnknownQIPtr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct UnknownPtr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct InterfacePtrBase { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct UnknownPtrBase { }
 }
 
 namespace ATL._ATL_SAFE_ALLOCA_IMPL
 {
-	internal struct z
+	internal struct CAtlSafeAllocBufferManager
 	{
 		internal struct CAtlSafeAllocBufferNode { }
 	}

@@ -4,9 +4,9 @@ using Xunit;
 
 public unsafe class SupportTests
 {
-	static std.g* MakeString(string text)
+	static std.String* MakeString(string text)
 	{
-		std.g* s = (std.g*)Module.@new(28u);
+		std.String* s = (std.String*)Module.@new(28u);
 		Module.StringTidy(s, false, 0u);
 		Module.StringGrow(s, (uint)text.Length, false);
 		Module.CharCopy(Module.StringPointer(s), Data.Ansi(text), (uint)text.Length);
@@ -17,13 +17,13 @@ public unsafe class SupportTests
 	[Fact]
 	public void StringAssignKeepsTheRangeAndChecksTheOffset()
 	{
-		std.g* s = MakeString("0123456789");
+		std.String* s = MakeString("0123456789");
 		Module.StringAssign(s, s, 3u, 4u);
 		Assert.Equal("3456", new string(Module.StringCStr(s)));
 		Assert.Equal(4u, Module.StringSize(s));
 
-		std.g* longer = MakeString("abcdefghijklmnopqrst");
-		std.g* copy = MakeString("");
+		std.String* longer = MakeString("abcdefghijklmnopqrst");
+		std.String* copy = MakeString("");
 		Module.StringAssign(copy, longer, 2u, Module.kz);
 		Assert.Equal("cdefghijklmnopqrst", new string(Module.StringCStr(copy)));
 		Module.StringErase(copy, 5u, Module.kz);
@@ -37,16 +37,16 @@ public unsafe class SupportTests
 	[Fact]
 	public void DebugStringCopyTakesTheWholeText()
 	{
-		std.bk* source = (std.bk*)Module.@new(28u);
+		std.DebugString* source = (std.DebugString*)Module.@new(28u);
 		Module.DebugStringTidy(source, false, 0u);
 		Module.DebugStringGrow(source, 20u, false);
 		Module.CharCopy(Module.DebugStringPointer(source), Data.Ansi("abcdefghijklmnopqrst"), 20u);
 		Module.ahg(source, 20u);
 		std._DebugHeapString* copy = (std._DebugHeapString*)Module.@new(28u);
 		Module.DebugHeapStringCopyConstruct(copy, (std._DebugHeapString*)source);
-		Assert.Equal("abcdefghijklmnopqrst", new string(Module.DebugStringCStr((std.bk*)copy)));
-		Module.DebugStringDestruct((std.bk*)copy);
-		Assert.Equal(0u, Module.DebugStringSize((std.bk*)copy));
+		Assert.Equal("abcdefghijklmnopqrst", new string(Module.DebugStringCStr((std.DebugString*)copy)));
+		Module.DebugStringDestruct((std.DebugString*)copy);
+		Assert.Equal(0u, Module.DebugStringSize((std.DebugString*)copy));
 	}
 
 	[Theory]
@@ -55,7 +55,7 @@ public unsafe class SupportTests
 	public void WideToAnsiUsesTheInlineBufferUpTo63Characters(int length, bool inline)
 	{
 		string text = new string('x', length - 1) + "é";
-		ATL.be* ansi = (ATL.be*)Module.@new(132u);
+		ATL.CW2AEX* ansi = (ATL.CW2AEX*)Module.@new(132u);
 		fixed (char* wide = text)
 			Module.WideToAnsiConstruct(ansi, (ushort*)wide);
 		Assert.Equal(inline, Module.WideToAnsiPointer(ansi) == (sbyte*)((nint)ansi + 4));
@@ -81,7 +81,7 @@ public unsafe class SupportTests
 		*(int*)((nint)module + 36) = 1;
 		Assert.Equal(0, Module.AtlWinModuleTerm(module, null));
 		Assert.Equal(0, *(int*)module);
-		Assert.Equal(0, Module.SimpleArrayGetSize((ATL.bt*)((nint)module + 32)));
+		Assert.Equal(0, Module.SimpleArrayGetSize((ATL.CSimpleArray*)((nint)module + 32)));
 		Assert.Equal(0, *(int*)((nint)module + 32));
 	}
 
