@@ -256,7 +256,7 @@ internal partial class Module
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe std._DebugHeapString* DebugHeapStringCopyConstruct(std._DebugHeapString* _This, std._DebugHeapString* _Right)
 	{
-		afq((std.DebugString*)_This, (std.DebugString*)_Right);
+		DebugStringCopyConstruct((std.DebugString*)_This, (std.DebugString*)_Right);
 		return _This;
 	}
 
@@ -283,7 +283,7 @@ internal partial class Module
 	public static unsafe std.locale* LocaleCopyConstruct(std.locale* _This, std.locale* _Right)
 	{
 		*(int*)_This = *(int*)_Right;
-		adm(*(int*)_This);
+		LocaleIncref(*(int*)_This);
 		return _This;
 	}
 
@@ -356,7 +356,7 @@ internal partial class Module
 			hr = lastError;
 		else
 			hr = (lastError & 65535u) | 458752u | 2147483648u;
-		aea((int)hr);
+		AtlThrow((int)hr);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -384,7 +384,7 @@ internal partial class Module
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.InterfacePtr* InterfacePtrCopyConstruct(ATL.InterfacePtr* _This, ATL.InterfacePtr* lp)
 	{
-		afv((ATL.InterfacePtrBase*)_This, *(int*)lp);
+		InterfacePtrBaseConstruct((ATL.InterfacePtrBase*)_This, *(int*)lp);
 		return _This;
 	}
 
@@ -397,17 +397,17 @@ internal partial class Module
 
 	public static unsafe void UnknownPtrDestruct(ATL.UnknownPtr* _This)
 	{
-		afy((ATL.UnknownPtrBase*)_This);
+		UnknownPtrBaseDestruct((ATL.UnknownPtrBase*)_This);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.CComBSTR* ComBstrCopyConstruct(ATL.CComBSTR* _This, ATL.CComBSTR* src)
 	{
-		*(int*)_This = aej(src);
+		*(int*)_This = ComBstrCopy(src);
 		// A null source stays null; only a non-null source that produced a null copy raises a
 		// failure.
 		if (!ComBstrIsNull(src) && *(int*)_This == 0)
-			aea(-2147024882);
+			AtlThrow(-2147024882);
 		return _This;
 	}
 
@@ -449,7 +449,7 @@ internal partial class Module
 	{
 		*(int*)_This = 0;
 		// The source handle is detached and left at 0, so exactly one CHandle owns the handle.
-		aep(_This, HandleDetach(h));
+		HandleAttach(_This, HandleDetach(h));
 		return _This;
 	}
 
@@ -479,7 +479,7 @@ internal partial class Module
 	{
 		*(int*)_This = 0;
 		// As with CHandle, the key moves to the new object and the source is left at 0.
-		aez(_This, RegKeyDetach(key));
+		RegKeyAttach(_This, RegKeyDetach(key));
 		return _This;
 	}
 
@@ -508,7 +508,7 @@ internal partial class Module
 			// Every registered window class is unregistered before the list is cleared. Zeroing
 			// the first field afterwards marks the module as terminated.
 			for (int i = 0; i < SimpleArrayGetSize((ATL.CSimpleArray*)((nint)pWinModule + 32)); i++)
-				UnregisterClassA(*agh((ATL.CSimpleArray*)((nint)pWinModule + 32), i), hInst);
+				UnregisterClassA(*SimpleArrayElement((ATL.CSimpleArray*)((nint)pWinModule + 32), i), hInst);
 			SimpleArrayRemoveAll((ATL.CSimpleArray*)((nint)pWinModule + 32));
 			CriticalSectionTerm((ATL.CComCriticalSection*)((nint)pWinModule + 4));
 			*(int*)pWinModule = 0;
@@ -560,7 +560,7 @@ internal partial class Module
 	[System.Runtime.CompilerServices.SpecialName]
 	public static unsafe ATL.UnknownPtr* UnknownPtrConstruct(ATL.UnknownPtr* _This, IUnknown* lp)
 	{
-		agv((ATL.UnknownPtrBase*)_This, lp);
+		UnknownPtrBaseConstruct((ATL.UnknownPtrBase*)_This, lp);
 		return _This;
 	}
 
@@ -587,7 +587,7 @@ internal partial class Module
 
 	public static unsafe sbyte* TempBufferAllocate(ATL.CTempBuffer* _This, uint nElements)
 	{
-		sbyte* buffer = agw(_This, nElements);
+		sbyte* buffer = TempBufferAllocateBytes(_This, nElements);
 		return buffer;
 	}
 
@@ -675,7 +675,7 @@ internal partial class Module
 		else if (StringGrow(_This, count, false))
 		{
 			CharCopy(StringPointer(_This), StringCStr(_Right) + (int)_Roff, count);
-			ahb(_This, count);
+			StringEos(_This, count);
 		}
 		std.String* result = _This;
 		return result;
@@ -697,7 +697,7 @@ internal partial class Module
 			AllocatorDeallocate((std.Allocator*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
 		}
 		*(int*)((nint)_This + 24) = 15;
-		ahb(_This, _Newsize);
+		StringEos(_This, _Newsize);
 	}
 
 	public static unsafe sbyte* StringCStr(std.String* _This)
@@ -744,7 +744,7 @@ internal partial class Module
 		else if (DebugStringGrow(_This, count, false))
 		{
 			CharCopy(DebugStringPointer(_This), DebugStringCStr(_Right) + (int)_Roff, count);
-			ahg(_This, count);
+			DebugStringEos(_This, count);
 		}
 		std.DebugString* result = _This;
 		return result;
@@ -762,7 +762,7 @@ internal partial class Module
 			DebugAllocatorDeallocate((std.DebugAllocator*)_This, heapBuffer, (uint)(*(int*)((nint)_This + 24) + 1));
 		}
 		*(int*)((nint)_This + 24) = 15;
-		ahg(_This, _Newsize);
+		DebugStringEos(_This, _Newsize);
 	}
 
 	public static unsafe sbyte* DebugStringCStr(std.DebugString* _This)
@@ -805,7 +805,7 @@ internal partial class Module
 			{
 				*(int*)_This = (int)malloc((uint)byteLength);
 				if (*(int*)_This == 0)
-					aea(-2147024882);
+					AtlThrow(-2147024882);
 			}
 			if (WideCharToMultiByte(nCodePage, 0u, psz, charLength, (sbyte*)*(int*)_This, byteLength, null, null) == 0)
 				AtlThrowLastWin32();
@@ -831,7 +831,7 @@ internal partial class Module
 			// Only the characters after the erased range are moved down; the new size is then set.
 			CharMove((sbyte*)((nint)StringPointer(_This) + (int)_Off), (sbyte*)((nint)StringPointer(_This) + (int)_Off + (int)_Count), (uint)(*(int*)((nint)_This + 20)) - _Off - _Count);
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
-			ahb(_This, newSize);
+			StringEos(_This, newSize);
 		}
 		std.String* result = _This;
 		return result;
@@ -845,7 +845,7 @@ internal partial class Module
 		// Growth happens only when the new size exceeds capacity. Shrinking moves back to the
 		// inline buffer only when trimming is asked for and the size is under 16.
 		if ((uint)(*(int*)((nint)_This + 24)) < _Newsize)
-			ahl(_This, _Newsize, (uint)(*(int*)((nint)_This + 20)));
+			StringCopy(_This, _Newsize, (uint)(*(int*)((nint)_This + 20)));
 		else if (_Trim && _Newsize < 16u)
 		{
 			uint keep;
@@ -856,7 +856,7 @@ internal partial class Module
 			StringTidy(_This, true, keep);
 		}
 		else if (_Newsize == 0u)
-			ahb(_This, 0u);
+			StringEos(_This, 0u);
 		// A new size of 0 returns false, and callers then skip the copy.
 		byte grown = (0u < _Newsize) ? (byte)1 : (byte)0;
 		return grown != 0;
@@ -887,7 +887,7 @@ internal partial class Module
 		{
 			CharMove((sbyte*)((nint)DebugStringPointer(_This) + (int)_Off), (sbyte*)((nint)DebugStringPointer(_This) + (int)_Off + (int)_Count), (uint)(*(int*)((nint)_This + 20)) - _Off - _Count);
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
-			ahg(_This, newSize);
+			DebugStringEos(_This, newSize);
 		}
 		std.DebugString* result = _This;
 		return result;
@@ -905,7 +905,7 @@ internal partial class Module
 		if (DebugStringMaxSize(_This) < _Newsize)
 			ThrowLengthError((std._String_base*)_This);
 		if ((uint)(*(int*)((nint)_This + 24)) < _Newsize)
-			ahn(_This, _Newsize, (uint)(*(int*)((nint)_This + 20)));
+			DebugStringCopy(_This, _Newsize, (uint)(*(int*)((nint)_This + 20)));
 		else if (_Trim && _Newsize < 16u)
 		{
 			uint keep;
@@ -916,7 +916,7 @@ internal partial class Module
 			DebugStringTidy(_This, true, keep);
 		}
 		else if (_Newsize == 0u)
-			ahg(_This, 0u);
+			DebugStringEos(_This, 0u);
 		byte grown = (0u < _Newsize) ? (byte)1 : (byte)0;
 		return grown != 0;
 	}
@@ -940,7 +940,7 @@ internal partial class Module
 	{
 		sbyte* buffer = (sbyte*)CrtAllocate(nBytes);
 		if (buffer == null)
-			aea(-2147024882);
+			AtlThrow(-2147024882);
 		*(int*)_This = (int)buffer;
 	}
 

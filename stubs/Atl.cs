@@ -1,5 +1,5 @@
 // Stand-in for the ATL and C++ library template code that the module compiled in: the helpers
-// Module.cs calls by their compiled names, with only what their callers need.
+// Module.cs calls, with only what their callers need.
 using System.Runtime.InteropServices;
 
 internal partial class Module
@@ -11,22 +11,22 @@ internal partial class Module
 	public static uint kz = uint.MaxValue;
 	public static uint lx = uint.MaxValue;
 
-	// _Eos: the size at +20 becomes n and a terminator goes at position n.
-	public static unsafe void ahb(std.String* _This, uint n)
+	// The size at +20 becomes n and a terminator goes at position n.
+	public static unsafe void StringEos(std.String* _This, uint n)
 	{
 		*(int*)((nint)_This + 20) = (int)n;
 		*(StringPointer(_This) + n) = 0;
 	}
 
-	public static unsafe void ahg(std.DebugString* _This, uint n)
+	public static unsafe void DebugStringEos(std.DebugString* _This, uint n)
 	{
 		*(int*)((nint)_This + 20) = (int)n;
 		*(DebugStringPointer(_This) + n) = 0;
 	}
 
-	// _Copy: a heap buffer of at least _Newsize characters and the terminator replaces the current
+	// A heap buffer of at least _Newsize characters and the terminator replaces the current
 	// one, keeping its first _Oldlen characters.
-	public static unsafe void ahl(std.String* _This, uint _Newsize, uint _Oldlen)
+	public static unsafe void StringCopy(std.String* _This, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
 		sbyte* buffer = AllocatorAllocate((std.Allocator*)_This, capacity + 1u);
@@ -34,10 +34,10 @@ internal partial class Module
 		StringTidy(_This, true, 0u);
 		*(int*)((nint)_This + 4) = (int)buffer;
 		*(int*)((nint)_This + 24) = (int)capacity;
-		ahb(_This, _Oldlen);
+		StringEos(_This, _Oldlen);
 	}
 
-	public static unsafe void ahn(std.DebugString* _This, uint _Newsize, uint _Oldlen)
+	public static unsafe void DebugStringCopy(std.DebugString* _This, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
 		sbyte* buffer = (sbyte*)malloc(capacity + 1u);
@@ -45,18 +45,18 @@ internal partial class Module
 		DebugStringTidy(_This, true, 0u);
 		*(int*)((nint)_This + 4) = (int)buffer;
 		*(int*)((nint)_This + 24) = (int)capacity;
-		ahg(_This, _Oldlen);
+		DebugStringEos(_This, _Oldlen);
 	}
 
 	// Copy construction: start empty, then assign all of _Right.
-	public static unsafe void afq(std.DebugString* _This, std.DebugString* _Right)
+	public static unsafe void DebugStringCopyConstruct(std.DebugString* _This, std.DebugString* _Right)
 	{
 		DebugStringTidy(_This, false, 0u);
 		DebugStringAssign(_This, _Right, 0u, lx);
 	}
 
 	// The locale copy shares the implementation and adds a reference to it (count at +4).
-	public static unsafe void adm(int impl)
+	public static unsafe void LocaleIncref(int impl)
 	{
 		std._Lockit lockit;
 		LockitConstruct(&lockit, 0);
@@ -64,14 +64,14 @@ internal partial class Module
 		LockitDestruct(&lockit);
 	}
 
-	// AtlThrow: never returns.
-	public static void aea(int hr)
+	// Never returns.
+	public static void AtlThrow(int hr)
 	{
 		throw new COMException("HRESULT 0x" + hr.ToString("X8"), hr);
 	}
 
-	// CComBSTR::Copy: a new BSTR with the source's bytes, or 0 for a null source.
-	public static unsafe int aej(ATL.CComBSTR* src)
+	// A new BSTR with the source's bytes, or 0 for a null source.
+	public static unsafe int ComBstrCopy(ATL.CComBSTR* src)
 	{
 		ushort* text = (ushort*)*(int*)src;
 		if (text == null)
@@ -79,31 +79,31 @@ internal partial class Module
 		return (int)SysAllocStringByteLen((sbyte*)text, SysStringByteLen(text));
 	}
 
-	// Attach: the object takes the handle.
-	public static unsafe void aep(ATL.CHandle* _This, void* h)
+	// The object takes the handle.
+	public static unsafe void HandleAttach(ATL.CHandle* _This, void* h)
 	{
 		*(int*)_This = (int)h;
 	}
 
-	public static unsafe void aez(ATL.CRegKey* _This, HKEY__* hKey)
+	public static unsafe void RegKeyAttach(ATL.CRegKey* _This, HKEY__* hKey)
 	{
 		*(int*)_This = (int)hKey;
 	}
 
-	public static unsafe void afv(ATL.InterfacePtrBase* _This, int lp)
+	public static unsafe void InterfacePtrBaseConstruct(ATL.InterfacePtrBase* _This, int lp)
 	{
 		*(int*)_This = lp;
 		if (lp != 0)
 			((delegate* unmanaged[Stdcall]<int, uint>)*(int*)((nint)(*(int*)lp) + 4))(lp);
 	}
 
-	public static unsafe void agv(ATL.UnknownPtrBase* _This, IUnknown* lp)
+	public static unsafe void UnknownPtrBaseConstruct(ATL.UnknownPtrBase* _This, IUnknown* lp)
 	{
-		afv((ATL.InterfacePtrBase*)_This, (int)lp);
+		InterfacePtrBaseConstruct((ATL.InterfacePtrBase*)_This, (int)lp);
 	}
 
 	// Release, the third entry of the interface's vtable.
-	public static unsafe void afy(ATL.UnknownPtrBase* _This)
+	public static unsafe void UnknownPtrBaseDestruct(ATL.UnknownPtrBase* _This)
 	{
 		int p = *(int*)_This;
 		if (p != 0)
@@ -111,13 +111,13 @@ internal partial class Module
 	}
 
 	// The address of element i of the pointer array whose data is at +0.
-	public static unsafe sbyte** agh(ATL.CSimpleArray* _This, int i)
+	public static unsafe sbyte** SimpleArrayElement(ATL.CSimpleArray* _This, int i)
 	{
 		return (sbyte**)*(int*)_This + i;
 	}
 
 	// Up to 128 bytes use the inline buffer at +4; more go to the heap.
-	public static unsafe sbyte* agw(ATL.CTempBuffer* _This, uint nElements)
+	public static unsafe sbyte* TempBufferAllocateBytes(ATL.CTempBuffer* _This, uint nElements)
 	{
 		if (nElements <= 128u)
 			*(int*)_This = (int)((nint)_This + 4);

@@ -10,7 +10,7 @@ public unsafe class SupportTests
 		Module.StringTidy(s, false, 0u);
 		Module.StringGrow(s, (uint)text.Length, false);
 		Module.CharCopy(Module.StringPointer(s), Data.Ansi(text), (uint)text.Length);
-		Module.ahb(s, (uint)text.Length);
+		Module.StringEos(s, (uint)text.Length);
 		return s;
 	}
 
@@ -41,7 +41,7 @@ public unsafe class SupportTests
 		Module.DebugStringTidy(source, false, 0u);
 		Module.DebugStringGrow(source, 20u, false);
 		Module.CharCopy(Module.DebugStringPointer(source), Data.Ansi("abcdefghijklmnopqrst"), 20u);
-		Module.ahg(source, 20u);
+		Module.DebugStringEos(source, 20u);
 		std._DebugHeapString* copy = (std._DebugHeapString*)Module.@new(28u);
 		Module.DebugHeapStringCopyConstruct(copy, (std._DebugHeapString*)source);
 		Assert.Equal("abcdefghijklmnopqrst", new string(Module.DebugStringCStr((std.DebugString*)copy)));
