@@ -29,8 +29,8 @@ internal struct genotype_data
 
 internal partial class Module
 {
-	public static unsafe in_file* uf;
-	public static unsafe genotype_data* uj;
+	public static unsafe in_file* InputFile;
+	public static unsafe genotype_data* GenotypeData;
 
 	static unsafe int* ToBlock(List<int> values)
 	{
@@ -43,7 +43,8 @@ internal partial class Module
 	/// <summary>
 	/// Reads a tab-delimited file: a header ID, Status and one locus name a column, then a line a
 	/// subject: ID, status 1 or 0, and per locus 0, 1 or 2. Empty lines are skipped. Returns 0 when
-	/// the data is in uj, -1 when the file can't be opened, else the number of the first bad line.
+	/// the data is in GenotypeData, -1 when the file can't be opened, else the number of the first
+	/// bad line.
 	/// </summary>
 	public static unsafe int Load_genotype_data(sbyte* path)
 	{
@@ -52,7 +53,7 @@ internal partial class Module
 		_iobuf* file = fopen(path, mode);
 		if (file == null)
 			return -1;
-		if (uf == null)
+		if (InputFile == null)
 			CreateInputFile();
 		var status = new List<int>();
 		var genotypes = new List<int>();
@@ -76,10 +77,10 @@ internal partial class Module
 				error = line;
 				break;
 			}
-			splitm(buf, &uf->count, (sbyte**)uf->field);
-			for (int i = 0; i < uf->count; i++)
+			splitm(buf, &InputFile->count, (sbyte**)InputFile->field);
+			for (int i = 0; i < InputFile->count; i++)
 			{
-				sbyte* text = (sbyte*)uf->field[i];
+				sbyte* text = (sbyte*)InputFile->field[i];
 				bool keep = columns == 0 ? i >= 2 : i == 0;
 				if (columns != 0 && i > 0)
 				{
@@ -93,7 +94,7 @@ internal partial class Module
 					OperatorDelete(text);
 			}
 			if (columns == 0)
-				columns = uf->count;
+				columns = InputFile->count;
 		}
 		fclose(file);
 		free(buf);
@@ -109,12 +110,12 @@ internal partial class Module
 			return error;
 		}
 		CreateGenotypeData();
-		uj->subjects = status.Count;
-		uj->loci = columns - 2;
-		uj->status = (int)ToBlock(status);
-		uj->genotype = (int)ToBlock(genotypes);
-		uj->locus_name = (int)ToBlock(names);
-		uj->id = (int)ToBlock(ids);
+		GenotypeData->subjects = status.Count;
+		GenotypeData->loci = columns - 2;
+		GenotypeData->status = (int)ToBlock(status);
+		GenotypeData->genotype = (int)ToBlock(genotypes);
+		GenotypeData->locus_name = (int)ToBlock(names);
+		GenotypeData->id = (int)ToBlock(ids);
 		return 0;
 	}
 

@@ -149,7 +149,7 @@ namespace WFA
 				MessageBox.Show(this, result < 0 ? "Cannot open " + path + "." : "Line " + result + " of " + path + " is not valid.", Text);
 				return;
 			}
-			genotype_data* data = Module.uj;
+			genotype_data* data = Module.GenotypeData;
 			lociList.BeginUpdate();
 			lociList.Items.Clear();
 			for (int k = 0; k < data->loci; k++)
@@ -165,7 +165,7 @@ namespace WFA
 			int seed;
 			double level;
 			string message = null;
-			if (Module.uj == null)
+			if (Module.GenotypeData == null)
 				message = "Open a data file first.";
 			else if (count == 0 || count > 32)
 				message = "Check 1 to 32 loci.";
@@ -190,7 +190,7 @@ namespace WFA
 			int* loci = stackalloc int[count];
 			for (int k = 0; k < count; k++)
 				loci[k] = lociList.CheckedIndices[k];
-			estimate_set* table = Module.Create_estimate(Module.uj, loci, count);
+			estimate_set* table = Module.Create_estimate(Module.GenotypeData, loci, count);
 			int n = table->n;
 			double* f1 = (double*)Module.@new((uint)(n * 8));
 			double* f2 = (double*)Module.@new((uint)(n * 8));

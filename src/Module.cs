@@ -519,20 +519,20 @@ internal partial class Module
 
 	public static unsafe void InitializeThunk(void** ppThunk, void* pfnWin9x, void* pfnNT)
 	{
-		// Bit 0 of gw records that detection has run, so GetVersion is queried once. The high bit
-		// of GetVersion is set on the Windows 9x family.
-		if ((gw & 1u) == 0u)
+		// Bit 0 of PlatformDetected records that detection has run, so GetVersion is queried once.
+		// The high bit of GetVersion is set on the Windows 9x family.
+		if ((PlatformDetected & 1u) == 0u)
 		{
-			gw |= 1u;
+			PlatformDetected |= 1u;
 			int isWin9x;
 			if ((GetVersion() & 2147483648u) == 0u)
 				isWin9x = 0;
 			else
 				isWin9x = 1;
-			gv = isWin9x != 0;
+			PlatformIsWin9x = isWin9x != 0;
 		}
 		void* target;
-		if (gv)
+		if (PlatformIsWin9x)
 			target = pfnWin9x;
 		else
 			target = pfnNT;
@@ -669,7 +669,7 @@ internal partial class Module
 		// onward go first, then 0 to 2, leaving the old characters 3 to 6.
 		if (_This == _Right)
 		{
-			StringErase(_This, _Roff + count, kz);
+			StringErase(_This, _Roff + count, StringNpos);
 			StringErase(_This, 0u, _Roff);
 		}
 		else if (StringGrow(_This, count, false))
@@ -738,7 +738,7 @@ internal partial class Module
 			count = _Count;
 		if (_This == _Right)
 		{
-			DebugStringErase(_This, _Roff + count, lx);
+			DebugStringErase(_This, _Roff + count, DebugStringNpos);
 			DebugStringErase(_This, 0u, _Roff);
 		}
 		else if (DebugStringGrow(_This, count, false))
@@ -1205,12 +1205,12 @@ internal partial class Module
 	public static unsafe void CreateGenotypeData()
 	{
 		// These byte counts must match the sizes of the structures the pointers are used as.
-		uj = (genotype_data*)@new(24u);
+		GenotypeData = (genotype_data*)@new(24u);
 	}
 
 	public static unsafe void CreateInputFile()
 	{
-		uf = (in_file*)@new(9604u);
+		InputFile = (in_file*)@new(9604u);
 	}
 
 	public static unsafe void call_newdelck(int ip, int* locus_list, int nn)

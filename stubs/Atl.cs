@@ -4,12 +4,12 @@ using System.Runtime.InteropServices;
 
 internal partial class Module
 {
-	// Bit 0: Windows version detection has run; gv: the Windows 9x family was found.
-	public static uint gw;
-	public static bool gv;
+	// Bit 0: Windows version detection has run. PlatformIsWin9x: the Windows 9x family was found.
+	public static uint PlatformDetected;
+	public static bool PlatformIsWin9x;
 	// npos of the two string kinds.
-	public static uint kz = uint.MaxValue;
-	public static uint lx = uint.MaxValue;
+	public static uint StringNpos = uint.MaxValue;
+	public static uint DebugStringNpos = uint.MaxValue;
 
 	// The size at +20 becomes n and a terminator goes at position n.
 	public static unsafe void StringEos(std.String* _This, uint n)
@@ -52,7 +52,7 @@ internal partial class Module
 	public static unsafe void DebugStringCopyConstruct(std.DebugString* _This, std.DebugString* _Right)
 	{
 		DebugStringTidy(_This, false, 0u);
-		DebugStringAssign(_This, _Right, 0u, lx);
+		DebugStringAssign(_This, _Right, 0u, DebugStringNpos);
 	}
 
 	// The locale copy shares the implementation and adds a reference to it (count at +4).

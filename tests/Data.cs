@@ -27,9 +27,9 @@ static unsafe class Data
 	public static estimate_set* Estimate(params string[] lines)
 	{
 		Assert.Equal(0, Module.Load_genotype_data(Ansi(Write(lines))));
-		int* loci = stackalloc int[Module.uj->loci];
-		for (int k = 0; k < Module.uj->loci; k++)
+		int* loci = stackalloc int[Module.GenotypeData->loci];
+		for (int k = 0; k < Module.GenotypeData->loci; k++)
 			loci[k] = k;
-		return Module.Create_estimate(Module.uj, loci, Module.uj->loci);
+		return Module.Create_estimate(Module.GenotypeData, loci, Module.GenotypeData->loci);
 	}
 }

@@ -24,9 +24,9 @@ public unsafe class SupportTests
 
 		std.String* longer = MakeString("abcdefghijklmnopqrst");
 		std.String* copy = MakeString("");
-		Module.StringAssign(copy, longer, 2u, Module.kz);
+		Module.StringAssign(copy, longer, 2u, Module.StringNpos);
 		Assert.Equal("cdefghijklmnopqrst", new string(Module.StringCStr(copy)));
-		Module.StringErase(copy, 5u, Module.kz);
+		Module.StringErase(copy, 5u, Module.StringNpos);
 		Assert.Equal("cdefg", new string(Module.StringCStr(copy)));
 
 		Module.StringAssign(copy, longer, 20u, 1u);
