@@ -414,8 +414,7 @@ internal partial class Module
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	public static unsafe bool ComBstrIsNull(ATL.CComBSTR* _This)
 	{
-		byte isNull = (*(int*)_This == 0) ? (byte)1 : (byte)0;
-		return isNull != 0;
+		return *(int*)_This == 0;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -858,8 +857,7 @@ internal partial class Module
 		else if (_Newsize == 0u)
 			StringEos(_This, 0u);
 		// A new size of 0 returns false, and callers then skip the copy.
-		byte grown = (0u < _Newsize) ? (byte)1 : (byte)0;
-		return grown != 0;
+		return 0u < _Newsize;
 	}
 
 	public static unsafe sbyte* StringPointer(std.String* _This)
@@ -917,8 +915,7 @@ internal partial class Module
 		}
 		else if (_Newsize == 0u)
 			DebugStringEos(_This, 0u);
-		byte grown = (0u < _Newsize) ? (byte)1 : (byte)0;
-		return grown != 0;
+		return 0u < _Newsize;
 	}
 
 	public static unsafe sbyte* DebugStringPointer(std.DebugString* _This)
