@@ -275,8 +275,7 @@ internal partial class Module
 	{
 		*(int*)_This = *(int*)_Right;
 		*(int*)_Right = 0;
-		std._Timevec* result = _This;
-		return result;
+		return _This;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -289,8 +288,7 @@ internal partial class Module
 
 	public static unsafe void* CrtAllocate(uint nBytes)
 	{
-		void* result = malloc(nBytes);
-		return result;
+		return malloc(nBytes);
 	}
 
 	public static unsafe void CrtFree(void* p)
@@ -371,8 +369,7 @@ internal partial class Module
 	public static unsafe int CriticalSectionTerm(ATL.CComCriticalSection* _This)
 	{
 		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)_This);
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	public static unsafe HINSTANCE__* GetModuleInstance(ATL.CAtlBaseModule* _This)
@@ -456,8 +453,7 @@ internal partial class Module
 	{
 		void* handle = (void*)*(int*)_This;
 		*(int*)_This = 0;
-		void* result = handle;
-		return result;
+		return handle;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -486,8 +482,7 @@ internal partial class Module
 	{
 		HKEY__* key = (HKEY__*)*(int*)_This;
 		*(int*)_This = 0;
-		HKEY__* result = key;
-		return result;
+		return key;
 	}
 
 	public static unsafe int AtlWinModuleTerm(ATL._ATL_WIN_MODULE70* pWinModule, HINSTANCE__* hInst)
@@ -676,8 +671,7 @@ internal partial class Module
 			CharCopy(StringPointer(_This), StringCStr(_Right) + (int)_Roff, count);
 			StringEos(_This, count);
 		}
-		std.String* result = _This;
-		return result;
+		return _This;
 	}
 
 	public static unsafe void StringTidy(std.String* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
@@ -745,8 +739,7 @@ internal partial class Module
 			CharCopy(DebugStringPointer(_This), DebugStringCStr(_Right) + (int)_Roff, count);
 			DebugStringEos(_This, count);
 		}
-		std.DebugString* result = _This;
-		return result;
+		return _This;
 	}
 
 	public static unsafe void DebugStringTidy(std.DebugString* _This, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Built, uint _Newsize)
@@ -832,8 +825,7 @@ internal partial class Module
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
 			StringEos(_This, newSize);
 		}
-		std.String* result = _This;
-		return result;
+		return _This;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -887,8 +879,7 @@ internal partial class Module
 			uint newSize = (uint)(*(int*)((nint)_This + 20)) - _Count;
 			DebugStringEos(_This, newSize);
 		}
-		std.DebugString* result = _This;
-		return result;
+		return _This;
 	}
 
 	public static unsafe uint DebugStringSize(std.DebugString* _This)
@@ -1004,8 +995,7 @@ internal partial class Module
 		double half_df = df / 2.0;
 		half_x = x / 2.0;
 		p_value = gammq(half_df, half_x);
-		double result = p_value;
-		return result;
+		return p_value;
 	}
 
 	public static double calc_statistic_by_chi_square(int df, double p_value)
@@ -1144,8 +1134,7 @@ internal partial class Module
 			for (i = 0; i < *(int*)((nint)table + 152); i++)
 				*(double*)((nint)f_init + i * 8) = value;
 		}
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	public static unsafe double EM_iteration_with_penetrance(estimate_set* table, double** f1, double** f2, double* f_subject)
@@ -1195,8 +1184,7 @@ internal partial class Module
 		*f2 = f_new;
 		// By here *f2 points to the newest frequencies, which gave the returned likelihood, and
 		// *f1 to the previous pass. Either pointer may have traded places with its value at entry.
-		double result = likelihood;
-		return result;
+		return likelihood;
 	}
 
 	public static unsafe void CreateGenotypeData()
@@ -1221,8 +1209,7 @@ internal partial class Module
 	public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
 	{
 		System.Windows.Forms.Application.Run(new WFA.Form1());
-		int result = 0;
-		return result;
+		return 0;
 	}
 
 	public static unsafe int trait_inheritance_model(estimate_set* table, int mode)
@@ -1257,8 +1244,7 @@ internal partial class Module
 				break;
 			}
 		}
-		int result = df;
-		return result;
+		return df;
 	}
 
 	public static int genrand_int31()
@@ -1331,8 +1317,7 @@ internal partial class Module
 			if (!(start < length))
 				break;
 		}
-		sbyte* result = field;
-		return result;
+		return field;
 	}
 
 	/// <summary>
