@@ -126,8 +126,8 @@ internal partial class Module
 	/// </summary>
 	public static unsafe estimate_set* Create_estimate(genotype_data* data, int* loci, int count)
 	{
-		estimate_set* table = (estimate_set*)@new(156u);
-		memset(table, 0, 156u);
+		estimate_set* table = (estimate_set*)@new((uint)sizeof(estimate_set));
+		memset(table, 0, (uint)sizeof(estimate_set));
 		table->subjects = data->subjects;
 		table->status = data->status;
 		int* combi = (int*)@new((uint)(data->subjects * 4));

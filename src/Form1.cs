@@ -138,7 +138,7 @@ namespace WFA
 		/// </summary>
 		internal unsafe void LoadFile(string path)
 		{
-			ATL.CW2AEX* ansi = (ATL.CW2AEX*)Module.@new(132u);
+			ATL.CW2AEX* ansi = (ATL.CW2AEX*)Module.@new((uint)sizeof(ATL.CW2AEX));
 			fixed (char* wide = path)
 				Module.WideToAnsiConstruct(ansi, (ushort*)wide);
 			int result = Module.Load_genotype_data(Module.WideToAnsiPointer(ansi));
