@@ -21,9 +21,9 @@ internal static unsafe class Native
 
 	// Blocks are rounded to 16 bytes and carry their size in the 8 bytes before them; freed blocks
 	// go to a list of their size and are handed out again first.
-	public static void* malloc(uint p0)
+	public static void* malloc(uint bytes)
 	{
-		uint size = (p0 + 15u) & ~15u;
+		uint size = (bytes + 15u) & ~15u;
 		lock (freeBlocks)
 		{
 			if (freeBlocks.TryGetValue(size, out var blocks) && blocks.Count > 0)
@@ -47,170 +47,170 @@ internal static unsafe class Native
 		}
 	}
 
-	public static void free(void* p0)
+	public static void free(void* block)
 	{
-		if (p0 == null)
+		if (block == null)
 			return;
-		uint size = *(uint*)((byte*)p0 - 8);
+		uint size = *(uint*)((byte*)block - 8);
 		lock (freeBlocks)
 		{
 			if (!freeBlocks.TryGetValue(size, out var blocks))
 				freeBlocks[size] = blocks = new Stack<IntPtr>();
-			blocks.Push((IntPtr)p0);
+			blocks.Push((IntPtr)block);
 		}
 	}
 
-	public static void* @new(uint p0) => malloc(p0);
-	public static void delete(void* p0) => free(p0);
-	public static void* OperatorNewArray(uint p0) => malloc(p0);
-	public static void OperatorDelete(void* p0) => free(p0);
+	public static void* @new(uint size) => malloc(size);
+	public static void delete(void* block) => free(block);
+	public static void* OperatorNewArray(uint size) => malloc(size);
+	public static void OperatorDelete(void* block) => free(block);
 
-	public static void* memset(void* p0, int p1, uint p2)
+	public static void* memset(void* destination, int value, uint count)
 	{
-		for (uint i = 0; i < p2; i++)
-			((byte*)p0)[i] = (byte)p1;
-		return p0;
+		for (uint i = 0; i < count; i++)
+			((byte*)destination)[i] = (byte)value;
+		return destination;
 	}
 
-	public static void* memcpy(void* p0, void* p1, uint p2) => memmove(p0, p1, p2);
+	public static void* memcpy(void* destination, void* source, uint count) => memmove(destination, source, count);
 
-	public static void* memmove(void* p0, void* p1, uint p2)
+	public static void* memmove(void* destination, void* source, uint count)
 	{
-		byte* to = (byte*)p0, from = (byte*)p1;
+		byte* to = (byte*)destination, from = (byte*)source;
 		if (to < from)
-			for (uint i = 0; i < p2; i++)
+			for (uint i = 0; i < count; i++)
 				to[i] = from[i];
 		else
-			for (uint i = p2; i > 0; i--)
+			for (uint i = count; i > 0; i--)
 				to[i - 1] = from[i - 1];
-		return p0;
+		return destination;
 	}
 
-	public static uint strlen(sbyte* p0)
+	public static uint strlen(sbyte* text)
 	{
 		uint length = 0;
-		while (p0[length] != 0)
+		while (text[length] != 0)
 			length++;
 		return length;
 	}
 
-	// As in C: at most p2 characters, padded with zeros after the source's end.
-	public static sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2)
+	// As in C: at most count characters, padded with zeros after the source's end.
+	public static sbyte* strncpy(sbyte* destination, sbyte* source, uint count)
 	{
 		uint i = 0;
-		for (; i < p2 && p1[i] != 0; i++)
-			p0[i] = p1[i];
-		for (; i < p2; i++)
-			p0[i] = 0;
-		return p0;
+		for (; i < count && source[i] != 0; i++)
+			destination[i] = source[i];
+		for (; i < count; i++)
+			destination[i] = 0;
+		return destination;
 	}
 
-	public static double sqrt(double p0) => Math.Sqrt(p0);
-	public static double exp(double p0) => Math.Exp(p0);
-	public static double log(double p0) => Math.Log(p0);
-	public static double log10(double p0) => Math.Log10(p0);
-	public static double fabs(double p0) => Math.Abs(p0);
-	public static void exit(int p0) => Environment.Exit(p0);
+	public static double sqrt(double x) => Math.Sqrt(x);
+	public static double exp(double x) => Math.Exp(x);
+	public static double log(double x) => Math.Log(x);
+	public static double log10(double x) => Math.Log10(x);
+	public static double fabs(double x) => Math.Abs(x);
+	public static void exit(int status) => Environment.Exit(status);
 
-	public static int time(int* p0)
+	public static int time(int* timer)
 	{
 		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		if (p0 != null)
-			*p0 = now;
+		if (timer != null)
+			*timer = now;
 		return now;
 	}
 
-	public static _iobuf* fopen(sbyte* p0, sbyte* p1) => libc_fopen(p0, p1);
-	public static sbyte* fgets(sbyte* p0, int p1, _iobuf* p2) => libc_fgets(p0, p1, p2);
-	public static int fclose(_iobuf* p0) => libc_fclose(p0);
+	public static _iobuf* fopen(sbyte* path, sbyte* mode) => libc_fopen(path, mode);
+	public static sbyte* fgets(sbyte* buffer, int count, _iobuf* file) => libc_fgets(buffer, count, file);
+	public static int fclose(_iobuf* file) => libc_fclose(file);
 
-	public static void ThrowOutOfRange(std._String_base* p0) => throw new ArgumentOutOfRangeException(null, "invalid string position");
-	public static void ThrowLengthError(std._String_base* p0) => throw new ArgumentException("string too long");
+	public static void ThrowOutOfRange(std._String_base* owner) => throw new ArgumentOutOfRangeException(null, "invalid string position");
+	public static void ThrowLengthError(std._String_base* owner) => throw new ArgumentException("string too long");
 
 	// The lock kind is kept in the _Lockit itself, so the destructor knows which lock to leave.
-	public static std._Lockit* LockitConstruct(std._Lockit* p0, int p1)
+	public static std._Lockit* LockitConstruct(std._Lockit* lockit, int kind)
 	{
-		*(int*)p0 = p1;
-		System.Threading.Monitor.Enter(locks[p1]);
-		return p0;
+		*(int*)lockit = kind;
+		System.Threading.Monitor.Enter(locks[kind]);
+		return lockit;
 	}
 
-	public static void LockitDestruct(std._Lockit* p0) => System.Threading.Monitor.Exit(locks[*(int*)p0]);
+	public static void LockitDestruct(std._Lockit* lockit) => System.Threading.Monitor.Exit(locks[*(int*)lockit]);
 
 	// An NT-family version (5.1, build 2600): the high bit, set on Windows 9x, is clear.
 	public static uint GetVersion() => 0x0A280105u;
 
-	public static int InterlockedExchange(int* p0, int p1) => System.Threading.Interlocked.Exchange(ref *p0, p1);
+	public static int InterlockedExchange(int* target, int value) => System.Threading.Interlocked.Exchange(ref *target, value);
 
 	public static uint GetLastError() => lastError;
 
-	public static int lstrlenW(ushort* p0)
+	public static int lstrlenW(ushort* text)
 	{
 		int length = 0;
-		if (p0 != null)
-			while (p0[length] != 0)
+		if (text != null)
+			while (text[length] != 0)
 				length++;
 		return length;
 	}
 
 	// Code pages 0 (CP_ACP) and 3 (CP_THREAD_ACP) mean the ANSI page, here Encoding.Default.
-	public static int WideCharToMultiByte(uint p0, uint p1, ushort* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7)
+	public static int WideCharToMultiByte(uint codePage, uint flags, ushort* wide, int wideLength, sbyte* bytes, int byteCount, sbyte* defaultChar, int* usedDefaultChar)
 	{
-		Encoding encoding = p0 == 0u || p0 == 3u ? Encoding.Default : Encoding.GetEncoding((int)p0);
-		int length = p3 == -1 ? lstrlenW(p2) + 1 : p3;
-		int needed = encoding.GetByteCount((char*)p2, length);
-		if (p5 == 0)
+		Encoding encoding = codePage == 0u || codePage == 3u ? Encoding.Default : Encoding.GetEncoding((int)codePage);
+		int length = wideLength == -1 ? lstrlenW(wide) + 1 : wideLength;
+		int needed = encoding.GetByteCount((char*)wide, length);
+		if (byteCount == 0)
 			return needed;
-		if (needed > p5)
+		if (needed > byteCount)
 		{
 			lastError = 122u;
 			return 0;
 		}
-		return encoding.GetBytes((char*)p2, length, (byte*)p4, p5);
+		return encoding.GetBytes((char*)wide, length, (byte*)bytes, byteCount);
 	}
 
-	public static void RaiseException(uint p0, uint p1, uint p2, uint* p3) => throw new ExternalException("exception 0x" + p0.ToString("X8"), (int)p0);
+	public static void RaiseException(uint code, uint flags, uint argumentCount, uint* arguments) => throw new ExternalException("exception 0x" + code.ToString("X8"), (int)code);
 
-	public static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0) { }
+	public static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* section) { }
 
 	// No window class is registered through these stand-ins, so there is none to unregister.
-	public static int UnregisterClassA(sbyte* p0, HINSTANCE__* p1)
+	public static int UnregisterClassA(sbyte* className, HINSTANCE__* instance)
 	{
 		lastError = 1411u;
 		return 0;
 	}
 
-	public static void AtlTraceVA(uint p0, sbyte* p1, int p2, uint p3, uint p4, sbyte* p5, sbyte* p6)
+	public static void AtlTraceVA(uint module, sbyte* fileName, int line, uint category, uint level, sbyte* format, sbyte* args)
 	{
-		System.Diagnostics.Trace.WriteLine(new string(p1) + "(" + p2 + "): " + new string(p5));
+		System.Diagnostics.Trace.WriteLine(new string(fileName) + "(" + line + "): " + new string(format));
 	}
 
-	public static uint SysStringByteLen(ushort* p0) => p0 == null ? 0u : *(uint*)((byte*)p0 - 4);
+	public static uint SysStringByteLen(ushort* bstr) => bstr == null ? 0u : *(uint*)((byte*)bstr - 4);
 
 	// A BSTR is its byte length, the bytes and two zero bytes; it points just past the length.
-	public static ushort* SysAllocStringByteLen(sbyte* p0, uint p1)
+	public static ushort* SysAllocStringByteLen(sbyte* source, uint length)
 	{
-		byte* block = (byte*)malloc(p1 + 6u);
-		*(uint*)block = p1;
-		if (p0 != null)
-			memcpy(block + 4, p0, p1);
-		block[4 + p1] = 0;
-		block[5 + p1] = 0;
+		byte* block = (byte*)malloc(length + 6u);
+		*(uint*)block = length;
+		if (source != null)
+			memcpy(block + 4, source, length);
+		block[4 + length] = 0;
+		block[5 + length] = 0;
 		return (ushort*)(block + 4);
 	}
 
 	// Scalars are copied as they are and a BSTR gets its own copy; other types can't be copied.
-	public static int VariantCopy(tagVARIANT* p0, tagVARIANT* p1)
+	public static int VariantCopy(tagVARIANT* destination, tagVARIANT* source)
 	{
-		ushort type = *(ushort*)p1;
+		ushort type = *(ushort*)source;
 		if (type > 23 || type == 9 || type == 12 || type == 13 || type == 15)
 			return unchecked((int)0x80020008);
-		memcpy(p0, p1, 16u);
+		memcpy(destination, source, 16u);
 		if (type == 8)
 		{
-			ushort* text = (ushort*)*(int*)((byte*)p1 + 8);
+			ushort* text = (ushort*)*(int*)((byte*)source + 8);
 			if (text != null)
-				*(int*)((byte*)p0 + 8) = (int)SysAllocStringByteLen((sbyte*)text, SysStringByteLen(text));
+				*(int*)((byte*)destination + 8) = (int)SysAllocStringByteLen((sbyte*)text, SysStringByteLen(text));
 		}
 		return 0;
 	}
